@@ -79,8 +79,22 @@ namespace DMSAPI
     }
   }
 
-
-
+  internal sealed partial class IDMSApplicationEvents_EventProvider
+  {
+    /// <summary>
+    /// Unadvises every sink helper's cookie and releases the connection point that Init found.
+    /// Where Init never ran there is no connection point and nothing to release.
+    /// </summary>
+    public void Finalize()
+    {
+      if (m_ConnectionPoint == null)
+        return;
+      foreach (IDMSApplicationEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+      Marshal.ReleaseComObject(m_ConnectionPoint);
+      m_ConnectionPoint = null;
+    }
+  }
 
   #endregion ApplicationEventsProvider Class
 
@@ -255,6 +269,39 @@ namespace DMSAPI
   }
 
   #endregion IDMSApplication Interface
+
+  #region DMSApplication Interface
+
+  /// <summary>
+  /// The coclass interface: new DMSApplication() creates a DMSApplicationClass.
+  /// </summary>
+  [ComImport, Guid("926EAC9D-FAB8-49C6-ACF3-4214AF0EF062"), CoClass(typeof(DMSApplicationClass))]
+  public interface DMSApplication : IDMSApplication, IDMSApplicationEvents_Event
+  {
+  }
+
+  #endregion DMSApplication Interface
+
+  #region IDMSApplicationEvents Interface
+
+  /// <summary>
+  /// The application's event source interface, the one Init looks up. It has no members.
+  /// </summary>
+  [ComImport, Guid("BA89BC2B-9C84-49A0-B218-59BA7848551A"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown), TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+  public interface IDMSApplicationEvents
+  {
+  }
+
+  #endregion IDMSApplicationEvents Interface
+
+  #region IDMSApplicationEvents_Event Interface
+
+  [ComEventInterface(typeof(IDMSApplicationEvents), typeof(IDMSApplicationEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+  public interface IDMSApplicationEvents_Event
+  {
+  }
+
+  #endregion IDMSApplicationEvents_Event Interface
 
   #region IDMSCategories Interface
 
