@@ -108,5 +108,82 @@ namespace DMSAPI.Tests
             Assert.Equal(2, root.SubFolderCount);
             Assert.Equal(0, twelve.SubFolderCount);
         }
+
+        [Fact]
+        public void PasswordsLockAndUnlockFolders()
+        {
+            DMSApplication application = Open("passwords");
+            IDMSFolder root = SavedRoot(application, "Locked");
+            IDMSFolder sub = root.ForceSubFolder("Inner");
+            Assert.False(root.ChangePassword("wrong", "secret"));
+            Assert.False(root.IsPasswordProtected);
+            Assert.True(root.ChangePassword("", "secret"));
+            Assert.True(sub.ChangePassword("", "secret"));
+
+            Assert.True(root.IsPasswordProtected);
+            Assert.True(root.IsLocked);
+            Assert.Throws<UnauthorizedAccessException>(() => root.Documents);
+            Assert.False(root.Unlock("wrong"));
+            Assert.True(root.Unlock("secret"));
+            Assert.False(root.IsLocked);
+            Assert.NotNull(root.Documents);
+            Assert.True(sub.IsLocked);
+
+            Assert.True(root.ChangePassword("secret", "secret"));
+            Assert.True(root.UnlockEx("secret"));
+            Assert.False(root.IsLocked);
+            Assert.False(sub.IsLocked);
+
+            Assert.True(root.ChangePassword("secret", "other"));
+            Assert.False(application.UnlockData("wrong"));
+            Assert.True(application.UnlockData("other"));
+            Assert.False(root.IsLocked);
+
+            Assert.True(root.ChangePassword("other", "third"));
+            Assert.False(application.UnlockDataEx("Inner", "third", false));
+            Assert.True(application.UnlockDataEx("Locked", "third", true));
+            Assert.False(root.IsLocked);
+            Assert.True(root.ChangePassword("third", ""));
+            Assert.False(root.IsPasswordProtected);
+        }
+
+        [Fact]
+        public void FolderCategoriesMustBeKnownOrCreated()
+        {
+            DMSApplication application = Open("categories");
+            IDMSFolder first = SavedRoot(application, "First");
+            IDMSFolder second = SavedRoot(application, "Second");
+            first.AddCategory("Tax", true);
+            second.AddCategory("Tax", false);
+            second.AddCategory("Unknown", false);
+            second.AddCategory("Tax", true);
+
+            Assert.Equal("Tax", first.Categories);
+            Assert.Equal("Tax", second.Categories);
+            second.AddCategory("Mail", true);
+            Assert.Equal("Tax,Mail", second.Categories);
+        }
+
+        [Fact]
+        public void FolderIssuesAreRaisedAndResolved()
+        {
+            DMSApplication application = Open("issues");
+            IDMSFolder folder = SavedRoot(application, "Issues");
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            int open = ((Folder)folder).RaiseIssue("Missing form");
+            int resolved = ((Folder)folder).RaiseIssue("Wrong address");
+            ((Folder)folder).ResolveIssue(resolved, "Address corrected");
+
+            IDMSFolderIssues issues = folder.Issues;
+            Assert.Equal(2, issues.IssueCount);
+            Assert.Equal(open, issues[0].IssueID);
+            Assert.Equal("Missing form", issues[0].IssueDesc);
+            Assert.False(issues[0].Resolved);
+            Assert.True(issues[0].IssueDate >= before);
+            Assert.Equal(resolved, issues[1].IssueID);
+            Assert.True(issues[1].Resolved);
+            Assert.Equal("Address corrected", issues[1].ResolutionDesc);
+            Assert.True(issues[1].ResolutionDate >= issues[1].IssueDate);
+        }
     }
 }
