@@ -57,13 +57,12 @@ namespace DMSServer
 
         public object BrowseForDocuments(int RootFolderID, string Filter, bool DisableMultiSelect)
         {
-            Folder root = store.RootFolders.Find(f => f.RecordID == RootFolderID);
+            var root = (Folder)get_RootFolderByID(RootFolderID);
             if (root == null)
                 return null;
-            var pattern = new Regex("^" + Regex.Escape(Filter ?? "").Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase);
-            int[] found = root.AllDocuments()
-                .Where(d => string.IsNullOrEmpty(Filter) || pattern.IsMatch(d.Name ?? ""))
-                .Select(d => d.RecordID).ToArray();
+            string wildcards = string.IsNullOrEmpty(Filter) ? "*" : Filter;
+            var pattern = new Regex("^" + Regex.Escape(wildcards).Replace(@"\*", ".*").Replace(@"\?", ".") + "$", RegexOptions.IgnoreCase);
+            int[] found = root.AllDocuments().Where(d => pattern.IsMatch(d.Name ?? "")).Select(d => d.RecordID).ToArray();
             if (found.Length == 0)
                 return null;
             return DisableMultiSelect ? found.Take(1).ToArray() : found;
@@ -85,7 +84,7 @@ namespace DMSServer
         private static bool Unlock(IEnumerable<Folder> folders, string password)
         {
             bool opened = false;
-            foreach (Folder folder in folders.Where(f => f.IsLocked).ToList())
+            foreach (Folder folder in folders.Where(f => f.IsLocked))
                 opened |= folder.Unlock(password);
             return opened;
         }

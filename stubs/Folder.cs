@@ -24,7 +24,7 @@ namespace DMSServer
             DMSApplication = application;
             FolderType = folderType;
             ParentRecordID = parentRecordID;
-            RecordID = Store.NextID();
+            RecordID = store.NextID();
             store.Folders.Add(this);
             CategoryList = new CategoryList(store);
             SavedDocuments = new Documents(this);
