@@ -74,7 +74,7 @@ namespace DMSAPI
     /// </summary>
     public void Dispose()
     {
-      this.Finalize();
+      this.Cleanup();
       GC.SuppressFinalize(this);
     }
   }
@@ -82,10 +82,18 @@ namespace DMSAPI
   internal sealed partial class IDMSApplicationEvents_EventProvider
   {
     /// <summary>
+    /// Runs the cleanup when Dispose never did.
+    /// </summary>
+    ~IDMSApplicationEvents_EventProvider()
+    {
+      this.Cleanup();
+    }
+
+    /// <summary>
     /// Unadvises every sink helper's cookie and releases the connection point that Init found.
     /// Where Init never ran there is no connection point and nothing to release.
     /// </summary>
-    public void Finalize()
+    private void Cleanup()
     {
       if (m_ConnectionPoint == null)
         return;
