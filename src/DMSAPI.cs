@@ -9,10 +9,10 @@ namespace DMSAPI
     /// stay in this exact order. Adding, removing or reordering any member shifts every later slot
     /// and calls the wrong native method. The DispId values play no part in this binding.
     /// </summary>
-    [TypeLibType(256)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [Guid("2A52D0DA-12B8-4C1F-AD84-A4A8E0926EAD")]
     [ComImport]
-    [InterfaceType(1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDMSFolder
     {
         [DispId(1)]
@@ -140,9 +140,9 @@ namespace DMSAPI
     /// The slot order here is fixed by the native definition, the same as for IDMSFolder.
     /// </summary>
     [Guid("84964549-F2C1-4BF9-9FD5-886A4E8717BB")]
-    [TypeLibType(256)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [ComImport]
-    [InterfaceType(1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDMSFolderIDList
     {
         [DispId(3)]
@@ -152,10 +152,10 @@ namespace DMSAPI
         int GetFolderID([In] int Index);
     }
 
-    [TypeLibType(256)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
     [Guid("44E5640F-932F-4071-9BD6-98A9F0995F56")]
     [ComImport]
-    [InterfaceType(1)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDMSFolderIssue
     {
         [DispId(1)]
@@ -186,8 +186,8 @@ namespace DMSAPI
 
     [ComImport]
     [Guid("3B4DD3C9-EB42-43E6-BE50-2A058534B9D0")]
-    [TypeLibType(256)]
-    [InterfaceType(1)]
+    [TypeLibType(TypeLibTypeFlags.FOleAutomation)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     public interface IDMSFolderIssues
     {
         [DispId(1)]
