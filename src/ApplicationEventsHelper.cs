@@ -42,19 +42,17 @@ namespace DMSAPI
 
     private void Init()
     {
-      System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
       // Guid(byte[]) needs exactly 16 bytes and reads the first three fields little-endian. That
       // is why the leading bytes appear reversed against the IID in the comment. Reordering them
       // gives a different interface ID.
-      Guid tmpGuid = new Guid(new byte[]{
+      Guid eventsIid = new Guid(new byte[]{
                                      //IID=BA89BC2B-9C84-49A0-B218-59BA7848551A
                                      0x2b,0xbc,0x89,0xba,0x84,0x9c,0xa0,0x49,0xb2,0x18,0x59,
                                      0xba,0x78,0x48,0x55,0x1a
                                      });
       // The HRESULT is not preserved, so a container without this connection point raises a
       // COMException here. It does not return a null point.
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tmp);
-      this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out this.m_ConnectionPoint);
       // The sink list is replaced on every call, so helpers held from an earlier Init are no
       // longer tracked here.
       m_aEventSinkHelpers = new ArrayList();
